@@ -190,18 +190,15 @@ namespace Volume_Controler
                 hotkey.UnregisterHotkeys();
             }
 
-            // All three registrations go through one instance, so one OnHotkey subscription would
-            // do. Each extra += adds another copy of the delegate, but PreFilterMessage returns
-            // after the first matching id, and each copy runs the same switch.
+            // All three registrations go through one instance, so OnHotkey is subscribed once;
+            // each extra += would run the action again for the same press.
             hotkey = new Hotkey(Handle);
             //registering the hotkey
             Hotkey1 = hotkey.RegisterHotkey(Key1, KeyFlag);
             //add a event handler for the hotket press
             hotkey.OnHotkey += OnHotkey;
             Hotkey2 = hotkey.RegisterHotkey(Key2, KeyFlag);
-            hotkey.OnHotkey += OnHotkey;
             Hotkey3 = hotkey.RegisterHotkey(Key3, KeyFlag);
-            hotkey.OnHotkey += OnHotkey;
             // The current keys are saved on every call, so any change made through setVariable is
             // kept.
             reg.WTRegedit("VolCtl", KeyFlag);
@@ -221,10 +218,8 @@ namespace Volume_Controler
             {
                 checkBox1.Checked = true;
             }
-            if (KeyText.IndexOf("Alt") >= 0)
-            {
-                checkBox2.Checked = true;
-            }
+            // Alt is ticked in the designer, so it is cleared when the saved keys have no Alt.
+            checkBox2.Checked = KeyText.IndexOf("Alt") >= 0;
             if (KeyText.IndexOf("Shift") >= 0)
             {
                 checkBox3.Checked = true;
@@ -591,7 +586,15 @@ namespace Volume_Controler
 
         private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            Process.Start("http://www.vendor-site.example/");
+            try
+            {
+                Process.Start("http://www.vendor-site.example/");
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+                // Mono 6.8 on Linux does not hand a URL on to xdg-open by itself.
+                Process.Start("xdg-open", "http://www.vendor-site.example/");
+            }
         }
 
         #endregion
@@ -631,6 +634,12 @@ namespace Volume_Controler
         /// </summary>
         private void ShowBallonTip2(string title, string info)
         {
+            // The timers and the IP threads call this too; the balloon is shown on the UI thread.
+            if (InvokeRequired)
+            {
+                BeginInvoke(new Action<string, string>(ShowBallonTip2), title, info);
+                return;
+            }
             this.notifyIcon1.BalloonTipTitle = SoftWareName + (title == "" ? "" : " - " + title);
             this.notifyIcon1.BalloonTipText = info;
             notifyIcon1.ShowBalloonTip(0);
@@ -652,8 +661,7 @@ namespace Volume_Controler
         /// </summary>
         private void DoClearRAM(object source, ElapsedEventArgs e)
         {
-            // Raised on a thread-pool thread, so the NotifyIcon is touched from outside the UI
-            // thread.
+            // Raised on a thread-pool thread; ShowBallonTip2 hands the balloon to the UI thread.
             ShowBallonTip2("内存整理", ClearRAM.ClearMemory());
         }
 
