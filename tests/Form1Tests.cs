@@ -29,6 +29,7 @@ namespace Volume_Controler.Tests
         public void StartEmpty()
         {
             ClearRegistry();
+            form = null;
             Restart();
         }
 
@@ -38,6 +39,7 @@ namespace Volume_Controler.Tests
             Stop(form);
         }
 
+        /// <summary>Starts Form1, after closing the one that runs, as a restart of the program does.</summary>
         void Restart()
         {
             if (form != null)
