@@ -38,13 +38,16 @@ namespace Volume_Controler
             long before = AvailableMB();
             foreach (Process process in Process.GetProcesses())
             {
-                try
+                using (process)
                 {
-                    EmptyWorkingSet(process.Handle);
-                }
-                catch (Exception)
-                {
-                    //无权打开的进程跳过
+                    try
+                    {
+                        EmptyWorkingSet(process.Handle);
+                    }
+                    catch (Exception)
+                    {
+                        //无权打开的进程跳过
+                    }
                 }
             }
             long after = AvailableMB();
