@@ -75,6 +75,9 @@ namespace Volume_Controler
             }
 
             //判断是否存在注册表
+            // Nothing is saved before the first start, the only one that turns start with Windows
+            // on.
+            bool FirstStart = reg.GetRegistData("VolCtl") == null;
             if (reg.GetRegistData("VolCtl") != null) //如果存在
             {
                 // The modifier flags are stored under VolCtl as an enum name such as "Alt" or
@@ -102,9 +105,11 @@ namespace Volume_Controler
 
             //各种初始化
             setVariable();
-            // This runs on every load, so the start-with-Windows entry is rewritten at each launch
-            // whatever the user chose before.
-            appStartUp(true);
+            // Later starts keep the user's choice, which setCheckbox shows.
+            if (FirstStart)
+            {
+                appStartUp(true);
+            }
             // setCheckbox sets checkBox5 and cb_ifClearMem, which raises their CheckedChanged
             // handlers. Checking cb_ifClearMem here is what starts the clear-memory timer when it
             // was left on.
@@ -646,6 +651,20 @@ namespace Volume_Controler
         }
 
         /// <summary>
+        /// The timers and the IP threads change the menu and the tooltip through this, so the
+        /// change is made on the UI thread.
+        /// </summary>
+        private void RunOnUIThread(Action action)
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke(action);
+                return;
+            }
+            action();
+        }
+
+        /// <summary>
         /// Runs on its own short-lived thread and only starts the timer. The Elapsed events then
         /// arrive on thread-pool threads.
         /// </summary>
@@ -692,7 +711,8 @@ namespace Volume_Controler
         }
 
         private void timer_Elapsed(object sender, EventArgs e) {
-            ShowNextClearRAMTime();
+            // Raised on a thread-pool thread.
+            RunOnUIThread(ShowNextClearRAMTime);
         }
                 
         /// <summary>
@@ -868,19 +888,25 @@ namespace Volume_Controler
                 // Timeout is in milliseconds, so it is 5 seconds.
                 NewWebClient wc = new NewWebClient(5*1000);
                 IP = wc.DownloadString("http://www.vendor-site.example/Tool/MyExtIP.ashx");
-                // These menu items are set from a worker thread when this is called by GetIPAuto
-                // or GetIPClick.
-                this.ToolStripMenuItem_CopyIP.Visible = true;
-                this.toolStripSeparator4.Visible = true;
+                // GetIPAuto and GetIPClick call this on worker threads, so the menu is changed on
+                // the UI thread.
+                RunOnUIThread(() => {
+                    this.ToolStripMenuItem_CopyIP.Visible = true;
+                    this.toolStripSeparator4.Visible = true;
+                });
             }
             catch (Exception) {
                 IP = "获取外网IP失败。";
-                this.ToolStripMenuItem_CopyIP.Visible = false;
-                this.toolStripSeparator4.Visible = false;
+                RunOnUIThread(() => {
+                    this.ToolStripMenuItem_CopyIP.Visible = false;
+                    this.toolStripSeparator4.Visible = false;
+                });
             }
-            this.toolStripMenuItem_IP.Text = IP;
-            //tooltip
-            toolStripMenuItem_RefreshIP.ToolTipText = "上次：" + DateTime.Now.ToString("M月d日 HH:mm:ss");
+            RunOnUIThread(() => {
+                this.toolStripMenuItem_IP.Text = IP;
+                //tooltip
+                toolStripMenuItem_RefreshIP.ToolTipText = "上次：" + DateTime.Now.ToString("M月d日 HH:mm:ss");
+            });
             return IP;
         }
 

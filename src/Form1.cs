@@ -47,9 +47,13 @@ namespace Volume_Controler
                 // Each hotkey id comes from a fresh global atom named by a new GUID, so every
                 // registration gets a distinct id that no other hotkey on this window shares.
                 uint hotkeyID = GlobalAddAtom(Guid.NewGuid().ToString());
-                // The return value is not checked, so a combination already taken by another
-                // program still gets an id and is stored, but it never fires.
-                RegisterHotKey(hWnd, hotkeyID, (uint)keyflags, (uint)Key);
+                // A combination already taken by another program, or an invalid key, is not
+                // stored: its atom is released and 0, which no hotkey gets, is returned.
+                if (RegisterHotKey(hWnd, hotkeyID, (uint)keyflags, (uint)Key) == 0)
+                {
+                    GlobalDeleteAtom(hotkeyID);
+                    return 0;
+                }
                 keyIDs.Add(hotkeyID, hotkeyID);
                 return (int)hotkeyID;
             }

@@ -186,6 +186,11 @@ namespace Volume_Controler.Tests
             Assert.IsNull(RunValue());
             Assert.IsFalse(item.Checked);
 
+            Restart();
+            Assert.IsNull(RunValue(), "a restart keeps it off");
+            box = Get<CheckBox>("checkBox5");
+            item = Get<ToolStripMenuItem>("toolStripMenuItemStartUp");
+            Assert.IsFalse(box.Checked || item.Checked);
             item.PerformClick();
             Assert.AreEqual(typeof(Form1).Assembly.Location, RunValue());
             Assert.IsTrue(box.Checked);
@@ -224,8 +229,11 @@ namespace Volume_Controler.Tests
             StringAssert.Contains("下次整理内存：", icon.Text);
 
             next.Text = "";
+            bool offUiThread = false;
+            next.TextChanged += delegate { offUiThread |= form.InvokeRequired; };
             Assert.IsTrue(PumpUntil(() => icon.BalloonTipText.StartsWith("已释放内存"), 9000), Balloon());
             StringAssert.StartsWith("　下次：", next.Text);
+            Assert.IsFalse(offUiThread, "next time set off the UI thread");
             Assert.IsTrue(BalloonsOnUiThread());
 
             Get<ToolStripMenuItem>("toolStripMenuAutoClearRAM").PerformClick();
@@ -242,6 +250,8 @@ namespace Volume_Controler.Tests
         {
             ToolStripMenuItem ip = Get<ToolStripMenuItem>("toolStripMenuItem_IP");
             ToolStripMenuItem copy = Get<ToolStripMenuItem>("ToolStripMenuItem_CopyIP");
+            bool offUiThread = false;
+            ip.TextChanged += delegate { offUiThread |= form.InvokeRequired; };
             Assert.IsTrue(PumpUntil(() => ip.Text == "127.0.0.1", 6000), ip.Text);
             Assert.IsTrue(copy.Available);
 
@@ -272,6 +282,7 @@ namespace Volume_Controler.Tests
             every10Minutes.Interval = 200;
             Assert.IsTrue(PumpUntil(() => Balloon() == "快捷音量控制 - 外网IP已更新: 127.0.0.1", 6000), Balloon());
             every10Minutes.Stop();
+            Assert.IsFalse(offUiThread, "IP set off the UI thread");
         }
 
         [Test]
