@@ -78,7 +78,7 @@ namespace Volume_Controler
             // Nothing is saved before the first start, the only one that turns start with Windows
             // on.
             bool FirstStart = reg.GetRegistData("VolCtl") == null;
-            if (reg.GetRegistData("VolCtl") != null) //如果存在
+            if (!FirstStart) //如果存在
             {
                 // The modifier flags are stored under VolCtl as an enum name such as "Alt" or
                 // "Ctrl, Alt" and parsed back here. The other four keys are read without null
