@@ -39,7 +39,7 @@ namespace Volume_Controler
         private bool IsAutoClearRAM = false;      //是否开启自动整理内存
         /// <summary>
         /// Field initializers run in textual order, so this timer is built from TimeCircle's
-        /// default value; it is replaced in ThreadStart before it is ever started.
+        /// default value; it is replaced in StartAutoClearRAM before it is ever started.
         /// </summary>
         System.Timers.Timer timer = new System.Timers.Timer(TimeCircle);
 
@@ -138,21 +138,21 @@ namespace Volume_Controler
         {
         }
 
-        private void ThreadStart()
+        private void StartAutoClearRAM()
         {
             // A new timer is built on each start so it takes up the current TimeCircle, because
             // the interval of an existing timer is not changed here. timer_Elapsed keeps the "next
             // time" text current after every tick.
             timer = new System.Timers.Timer(TimeCircle);
             timer.Elapsed += new ElapsedEventHandler(timer_Elapsed); //委托
-            th = new Thread(new ThreadStart(InitDownloadCircle));
+            th = new Thread(new ThreadStart(StartClearRAMTimer));
             th.Start();
         }
 
         /// <summary>
-        /// Must be called only after ThreadStart, because th is null until then.
+        /// Must be called only after StartAutoClearRAM, because th is null until then.
         /// </summary>
-        private void ThreadEnd()
+        private void StopAutoClearRAM()
         {
             timer.Stop();
             timer.Close();
@@ -668,7 +668,7 @@ namespace Volume_Controler
         /// Runs on its own short-lived thread and only starts the timer. The Elapsed events then
         /// arrive on thread-pool threads.
         /// </summary>
-        private void InitDownloadCircle()
+        private void StartClearRAMTimer()
         {
             timer.Elapsed += new ElapsedEventHandler(DoClearRAM);  // 执行内存整理
             timer.AutoReset = true;
@@ -691,21 +691,21 @@ namespace Volume_Controler
             reg.WTRegedit("IsAutoClearRAM", cb_ifClearMem.Checked ? 1 : 0);
             IsAutoClearRAM = cb_ifClearMem.Checked;
 
-            // This runs before ThreadStart but uses the same TimeCircle, so the time shown matches
-            // the new timer.
+            // This runs before StartAutoClearRAM but uses the same TimeCircle, so the time shown
+            // matches the new timer.
             ShowNextClearRAMTime();
 
             if (cb_ifClearMem.Checked)
             {
                 //开启定时清除内存
-                ThreadStart();
+                StartAutoClearRAM();
                 ShowBallonTip2("内存整理", (StartUp.IsWin8Up() ? "🚀 " : "") + "已开启内存自动整理。\r\n" + 
                     (StartUp.IsWin8Up() ? "⏰ " : "") + "间隔时间：" + ConvertToTimeSize((long)TimeCircle));
             }
             else
             {
                 //停止clear memory
-                ThreadEnd(); 
+                StopAutoClearRAM(); 
                 ShowBallonTip2("内存整理", "自动内存整理已停止。");
             }
         }
@@ -740,8 +740,8 @@ namespace Volume_Controler
             // countdown starts again from now.
             if (cb_ifClearMem.Checked) //如果处于开启状态，则需要更改执行时间为最新
             {
-                ThreadEnd();
-                ThreadStart();
+                StopAutoClearRAM();
+                StartAutoClearRAM();
                 ShowNextClearRAMTime();
             }
         }
@@ -765,8 +765,8 @@ namespace Volume_Controler
 
             if (cb_ifClearMem.Checked) //如果处于开启状态，则需要更改执行时间为最新
             {
-                ThreadEnd();
-                ThreadStart();
+                StopAutoClearRAM();
+                StartAutoClearRAM();
                 ShowNextClearRAMTime();
             }
         }
