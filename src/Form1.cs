@@ -404,7 +404,7 @@ namespace Volume_Controler
             //触发关机事件,不执行任何操作
             if (e.CloseReason != CloseReason.WindowsShutDown)
             {
-                FormClose();
+                ShowHideForm();
                 e.Cancel = true;
             }
         }
@@ -612,14 +612,14 @@ namespace Volume_Controler
 
         private void buttonHide_Click(object sender, EventArgs e)
         {
-            FormClose();
+            ShowHideForm();
         }
 
         /// <summary>
         /// Acts as a toggle. A hidden or minimized window is shown and restored; a visible one is
         /// hidden and the hotkey balloon is shown.
         /// </summary>
-        private void FormClose()
+        private void ShowHideForm()
         {
             if (!this.Visible || WindowState == FormWindowState.Minimized)
             {
@@ -939,7 +939,7 @@ namespace Volume_Controler
 
         private void notifyIcon1_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            FormClose();
+            ShowHideForm();
         }
  
         /// <summary>
