@@ -503,24 +503,23 @@ namespace Volume_Controler
                 //text翻译
                 string KeyComText = "";
                 Hotkey.KeyFlags key = 0;
-                Hotkey.KeyFlags none = 0;
 
-                if (key1 != none)
+                if (key1 != 0)
                 {
                     key |= key1;
                     KeyComText += "Ctrl+";
                 }
-                if (key2 != none)
+                if (key2 != 0)
                 {
                     key |= key2;
                     KeyComText += "Alt+";
                 }
-                if (key3 != none)
+                if (key3 != 0)
                 {
                     key |= key3;
                     KeyComText += "Shift+";
                 }
-                if (key4 != none)
+                if (key4 != 0)
                 {
                     key |= key4;
                     KeyComText += "Win+";
