@@ -639,19 +639,16 @@ namespace Volume_Controler
         private void ShowBallonTip2(string title, string info)
         {
             // The timers and the IP threads call this too; the balloon is shown on the UI thread.
-            if (InvokeRequired)
-            {
-                BeginInvoke(new Action<string, string>(ShowBallonTip2), title, info);
-                return;
-            }
-            this.notifyIcon1.BalloonTipTitle = SoftWareName + (title == "" ? "" : " - " + title);
-            this.notifyIcon1.BalloonTipText = info;
-            notifyIcon1.ShowBalloonTip(0);
+            RunOnUIThread(() => {
+                this.notifyIcon1.BalloonTipTitle = SoftWareName + (title == "" ? "" : " - " + title);
+                this.notifyIcon1.BalloonTipText = info;
+                notifyIcon1.ShowBalloonTip(0);
+            });
         }
 
         /// <summary>
-        /// The timers and the IP threads change the menu and the tooltip through this, so the
-        /// change is made on the UI thread.
+        /// The timers and the IP threads change the menu, the tooltip and the balloon through this,
+        /// so the change is made on the UI thread.
         /// </summary>
         private void RunOnUIThread(Action action)
         {
